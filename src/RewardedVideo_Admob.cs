@@ -22,6 +22,13 @@ public class RewardedVideo_Admob : MonoBehaviour
     {
         if (!rewardBasedEventHandlersSet)
         {
+            RewardedVideoAd ad = RewardedVideoAd.Instance;
+            ad.OnAdLoaded += HandleOnAdLoaded;
+            ad.OnAdOpening += HandleOnAdOpening;
+            ad.OnAdStarted += handleOnAdStarted;
+            ad.OnAdRewarded += HandleOnAdRewarded;
+            ad.OnAdClosed += HandleOnAdClosed;
+            ad.OnAdLeavingApplication += HandleOnAdLeavingApplication;
             rewardBasedEventHandlersSet = true;
                     // Trả về một câu thông báo
             infoText.text = "Instance Created";
@@ -47,12 +54,13 @@ public class RewardedVideo_Admob : MonoBehaviour
 
         // RESULT console
         infoText.text = "Loading...";
+        RewardedVideoAd.Instance.Load(adUnitId);
     }
 
     // Show Video
     private void showRewardVideoAd()
     {
-
+        RewardedVideoAd.Instance.Show();
     }
 
     /// <summary>
