@@ -278,7 +278,7 @@ public class GamePlayTests : IDisposable
         GUIManager gui = Start();
         Do("level1", "wait 8", "Gameover");
         GameObject car = GameObject.FindGameObjectWithTag("Player");
-        car.transform.position = new Vector3(5, 0, 9);
+        car.transform.position.x = 5;
         Do("contin");
         Assert.Equal(GUIManager.carpo, car.transform.position);
         Assert.True(gui.isloading.activeSelf);
