@@ -26,6 +26,9 @@ public static class Host
         { "playlock", 4 }, { "allcames", 3 }, { "opponentcars", 2 },
     };
 
+    /// <summary>The frames run at 30 a second.</summary>
+    const float frameSeconds = 1f / 30;
+
     public static RewardedVideo_Admob rewardedVideo;
 
     /// <summary>
@@ -37,7 +40,7 @@ public static class Host
         PlayerPrefs.Open(prefsFile);
         Engine.buildScene = BuildGamePlay;
         Engine.LoadScene();
-        Engine.Frame(1f / 30);
+        Engine.Frame(frameSeconds);
     }
 
     /// <summary>The GamePlay scene (build index 0): its objects, with the scripts' fields filled.</summary>
@@ -95,16 +98,16 @@ public static class Host
         int frames = 1;
         float seconds;
         if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
-            frames = Math.Max(1, (int)Math.Round(seconds * 30));
+            frames = Math.Max(1, (int)Math.Round(seconds / frameSeconds));
         else if (line == "Escape")
             Input.pressed = KeyCode.Escape;
         else if (!Press(line, GUIManager.Instance) && !Press(line, rewardedVideo))
             Console.WriteLine("unknown command: " + line);
         bool loaded = false;
         for (int i = 0; i < frames && !Engine.quit; i++)
-            loaded = Engine.Frame(1f / 30);
+            loaded = Engine.Frame(frameSeconds);
         if (loaded)
-            Engine.Frame(1f / 30);
+            Engine.Frame(frameSeconds);
     }
 
     static bool Press(string button, MonoBehaviour script)
