@@ -22,7 +22,7 @@ public static class Host
 {
     static readonly Dictionary<string, int> arraySizes = new Dictionary<string, int>
     {
-        { "grageCarsArray", 6 }, { "levelsArrayo", 16 }, { "selection", 5 }, { "playselection", 6 },
+        { "grageCarsArray", 5 }, { "levelsArrayo", 16 }, { "selection", 5 }, { "playselection", 6 },
         { "playlock", 4 }, { "allcames", 3 }, { "opponentcars", 2 },
     };
 

@@ -89,7 +89,7 @@ public class GUIManager : MonoBehaviour
             Debug.Log("Levelselected" + PlayerPrefs.GetInt("Selectedlevels"));
             levels = PlayerPrefs.GetInt("Selectedlevels");
             JeepButtonCounter = PlayerPrefs.GetInt("SelectedPlayerCar");
-            grageCarsArray[JeepButtonCounter].SetActive(true);
+            grageCarsArray[JeepButtonCounter - 1].SetActive(true);
             StartLevel();
             PlayerPrefs.SetInt("onrestart1", 0);
         }
@@ -505,8 +505,12 @@ public class GUIManager : MonoBehaviour
         else
         {
             // After Previous, the car left behind is at index counter. Example: at counter 3,
-            // Previous shows index 1 and makes the counter 2, then this hides index 2.
-            grageCarsArray[JeepButtonCounter].SetActive(false);
+            // Previous shows index 1 and makes the counter 2, then this hides index 2. At counter 5
+            // the scene has just loaded with car 5, and no car comes after it.
+            if (JeepButtonCounter < 5)
+            {
+                grageCarsArray[JeepButtonCounter].SetActive(false);
+            }
             PlayerPrefs.SetInt("SelectedPlayerCar", JeepButtonCounter);
         }
         // player car in menu using that button
@@ -1223,9 +1227,6 @@ public class GUIManager : MonoBehaviour
             ScoreManager.Instance.Bestscore.text = ScoreManager.Instance.score.ToString();
 
         }
-       
-        PlayerPrefs.SetInt("scorepref", (int)StaticClass.score);
-        ScoreManager.Instance.Bestscore.text = ((int)StaticClass.score).ToString();
         // totalscore is written and flushed with Save, so points earned here are on disk before
         // the player leaves this screen.
         PlayerPrefs.SetInt("totalscore", ScoreManager.Instance.totalscore);
@@ -1234,76 +1235,77 @@ public class GUIManager : MonoBehaviour
         
 
 
-        // Completing level N stores N + 1, and Start reads it on the next load to open that level.
+        // Completing level N stores N + 1 unless a higher level is already open, and Start reads it
+        // on the next load to open that level.
         // Level 15 has no next level, so it reloads the scene instead.
         if (levels == 1)
         {
-            PlayerPrefs.SetInt("LevelLOcked", 2);
+            PlayerPrefs.SetInt("LevelLOcked", Mathf.Max(PlayerPrefs.GetInt("LevelLOcked", 1), 2));
 
         }
         else if (levels == 2)
         {
-            PlayerPrefs.SetInt("LevelLOcked", 3);
+            PlayerPrefs.SetInt("LevelLOcked", Mathf.Max(PlayerPrefs.GetInt("LevelLOcked", 1), 3));
 
         }
         else if (levels == 3)
         {
-            PlayerPrefs.SetInt("LevelLOcked", 4);
+            PlayerPrefs.SetInt("LevelLOcked", Mathf.Max(PlayerPrefs.GetInt("LevelLOcked", 1), 4));
 
         }
         else if (levels == 4)
         {
-            PlayerPrefs.SetInt("LevelLOcked", 5);
+            PlayerPrefs.SetInt("LevelLOcked", Mathf.Max(PlayerPrefs.GetInt("LevelLOcked", 1), 5));
 
         }
         else if (levels == 5)
         {
-            PlayerPrefs.SetInt("LevelLOcked", 6);
+            PlayerPrefs.SetInt("LevelLOcked", Mathf.Max(PlayerPrefs.GetInt("LevelLOcked", 1), 6));
 
         }
         else if (levels == 6)
         {
-            PlayerPrefs.SetInt("LevelLOcked", 7);
+            PlayerPrefs.SetInt("LevelLOcked", Mathf.Max(PlayerPrefs.GetInt("LevelLOcked", 1), 7));
 
         }
         else if (levels == 7)
         {
-            PlayerPrefs.SetInt("LevelLOcked", 8);
+            PlayerPrefs.SetInt("LevelLOcked", Mathf.Max(PlayerPrefs.GetInt("LevelLOcked", 1), 8));
 
         }
         else if (levels == 8)
         {
-            PlayerPrefs.SetInt("LevelLOcked", 9);
+            PlayerPrefs.SetInt("LevelLOcked", Mathf.Max(PlayerPrefs.GetInt("LevelLOcked", 1), 9));
 
         }
         else if (levels == 9)
         {
-            PlayerPrefs.SetInt("LevelLOcked", 10);
+            PlayerPrefs.SetInt("LevelLOcked", Mathf.Max(PlayerPrefs.GetInt("LevelLOcked", 1), 10));
 
         }
         else if (levels == 10)
         {
-            PlayerPrefs.SetInt("LevelLOcked", 11);
+            PlayerPrefs.SetInt("LevelLOcked", Mathf.Max(PlayerPrefs.GetInt("LevelLOcked", 1), 11));
 
         }
         else if (levels == 11)
         {
-            PlayerPrefs.SetInt("LevelLOcked", 12);
+            PlayerPrefs.SetInt("LevelLOcked", Mathf.Max(PlayerPrefs.GetInt("LevelLOcked", 1), 12));
 
         }
         else if (levels == 12)
         {
-            PlayerPrefs.SetInt("LevelLOcked", 13);
+            PlayerPrefs.SetInt("LevelLOcked", Mathf.Max(PlayerPrefs.GetInt("LevelLOcked", 1), 13));
 
         }
         else if (levels == 13)
         {
-            PlayerPrefs.SetInt("LevelLOcked", 14);
+            PlayerPrefs.SetInt("LevelLOcked", Mathf.Max(PlayerPrefs.GetInt("LevelLOcked", 1), 14));
 
         }
         else if (levels == 14)
         {
-            PlayerPrefs.SetInt("LevelLOcked", 15);
+            PlayerPrefs.SetInt("LevelLOcked", Mathf.Max(PlayerPrefs.GetInt("LevelLOcked", 1), 15));
 
         }
         else if (levels == 15)

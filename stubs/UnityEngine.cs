@@ -210,6 +210,14 @@ namespace UnityEngine
         public static float deltaTime;
     }
 
+    public static class Mathf
+    {
+        public static int Max(int a, int b)
+        {
+            return a > b ? a : b;
+        }
+    }
+
     public enum KeyCode
     {
         Escape

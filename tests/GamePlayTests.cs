@@ -96,12 +96,12 @@ public class GamePlayTests : IDisposable
     {
         GUIManager gui = Start();
         Do("Next", "Next", "Next", "Next", "Next");
-        Assert.Equal(new[] { false, false, false, false, true, false }, gui.grageCarsArray.Select(c => c.activeSelf));
+        Assert.Equal(new[] { false, false, false, false, true }, gui.grageCarsArray.Select(c => c.activeSelf));
         Assert.True(gui.selection[4].activeSelf && gui.playselection[4].activeSelf && gui.previousButton.activeSelf);
         Assert.False(gui.nextButton.activeSelf);
         Assert.Equal(5, PlayerPrefs.GetInt("SelectedPlayerCar"));
         Do("Previous", "Previous", "Previous", "Previous", "Previous");
-        Assert.Equal(new[] { true, false, false, false, false, false }, gui.grageCarsArray.Select(c => c.activeSelf));
+        Assert.Equal(new[] { true, false, false, false, false }, gui.grageCarsArray.Select(c => c.activeSelf));
         Assert.True(gui.selection[0].activeSelf && gui.nextButton.activeSelf);
         Assert.False(gui.previousButton.activeSelf);
         Assert.Equal(1, PlayerPrefs.GetInt("SelectedPlayerCar"));
@@ -308,6 +308,16 @@ public class GamePlayTests : IDisposable
     }
 
     [Fact]
+    public void Replaying_an_early_level_keeps_the_higher_best_score_and_the_open_levels()
+    {
+        Start("scorepref=500\nLevelLOcked=5\n");
+        Do("level1", "wait 5", "levelcomplwtwspeeb", "wait 2");
+        Assert.Equal("500", ScoreManager.Instance.Bestscore.text);
+        Assert.Equal(500, PlayerPrefs.GetInt("scorepref"));
+        Assert.Equal(5, PlayerPrefs.GetInt("LevelLOcked"));
+    }
+
+    [Fact]
     public void Completing_level_15_reloads_the_scene_into_the_level_panel()
     {
         GUIManager before = Start();
@@ -334,15 +344,15 @@ public class GamePlayTests : IDisposable
     public void Restart_starts_the_same_level_again_with_the_same_car()
     {
         GUIManager before = Start();
-        Do("Next", "level3", "wait 5", "OnPause", "OnRestart", "wait 0.5");
+        Do("Next", "Next", "Next", "Next", "level3", "wait 5", "OnPause", "OnRestart", "wait 0.5");
         GUIManager gui = GUIManager.Instance;
         Assert.NotSame(before, gui);
-        Assert.True(gui.isloading.activeSelf);
+        Assert.True(gui.isloading.activeSelf && gui.grageCarsArray[4].activeSelf);
         Do("wait 5");
         Assert.Equal(GAME, State);
         Assert.Equal(3, gui.levels);
         Assert.InRange(gui.time, 199, 200);
-        Assert.True(ControllerOn(gui.playselection[1]));
+        Assert.True(ControllerOn(gui.playselection[4]));
     }
 
     [Fact]
