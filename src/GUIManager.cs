@@ -795,7 +795,7 @@ public class GUIManager : MonoBehaviour
         SoundManager.Instance.s1[2].Play();
         // Gameplay objects and opponents appear after 3 seconds, matching the 3 second countdown
         // held in Starttime.
-        Invoke(("StartLevel11"),3);
+        Invoke("StartLevel11", 3);
         if (levels == 1)
         {
             time = 300;
@@ -962,7 +962,7 @@ public class GUIManager : MonoBehaviour
     public void StartLevel()
     {       
         isloading.SetActive(true);
-        Invoke(("StartLevel1"), 5);
+        Invoke("StartLevel1", 5);
     }
     #region LEVELS
 
@@ -1370,7 +1370,7 @@ public class GUIManager : MonoBehaviour
         Time.timeScale = 1;
         // The level and car go into PlayerPrefs because the reload replaces this object. Start
         // reads them back while onrestart1 is 1.
-        PlayerPrefs.SetInt("Selectedlevels", (levels ));
+        PlayerPrefs.SetInt("Selectedlevels", levels);
         PlayerPrefs.SetInt("SelectedPlayerCar", JeepButtonCounter);
         PlayerPrefs.SetInt("onrestart1", 1);
 
@@ -1587,7 +1587,7 @@ public class GUIManager : MonoBehaviour
 
                 // The loading screen, and the interstitial when ads are on, cover the 4 seconds
                 // before the scene reload.
-                Invoke(("OnMenuiop"), 4);             
+                Invoke("OnMenuiop", 4);             
     }
 
     public void delayfcu()
@@ -1627,7 +1627,7 @@ public class GUIManager : MonoBehaviour
         // The scale is restored before cint is scheduled, because game over leaves it at 0 and a 5
         // second Invoke would never elapse at that scale.
         Time.timeScale = 1;
-        Invoke(("cint"), 5);
+        Invoke("cint", 5);
         AdsManager.Instance.DestroyNativeLargeTopRight();
         AdsManager.Instance.DestroyNativeSmallTopLeft();
         AdsManager.Instance.ShowBannerAtTop();
